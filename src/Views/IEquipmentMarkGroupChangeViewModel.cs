@@ -1,0 +1,10 @@
+using IS.DaldeNia.UI.Common.ViewModels;
+using IS.DaldeNia.Core.Data;
+
+namespace IS.DaldeNia.UI.Equipment.Views
+{
+    public interface IEquipmentMarkGroupChangeViewModel : IExecutableForm<EquipmentMarkGroup>
+    {
+        long? Execute();
+    }
+}
