@@ -22,8 +22,8 @@ namespace IS.DaldeNia.UI.Equipment.WinForms
                                                                                        EquipmentEntity item,
                                                                                        object[] properties)
         {
-            if (executeType == ExecuteType.edit ||
-                executeType == ExecuteType.create)
+            if (executeType == ExecuteType.Edit ||
+                executeType == ExecuteType.Create)
             {
                 equipmentMarkControl.SetMandatory();
                 teName.SetMandatory();

@@ -1,0 +1,39 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using IS.DaldeNia.Platform.Core.Data;
+
+namespace IS.DaldeNia.Core.Data
+{
+    /// <summary>
+    /// Марка оборудования
+    /// </summary>
+    public class EquipmentMark : DomainObject, IDictionaryItem
+    {
+        /// <summary>
+        /// Наименование
+        /// </summary>
+        [Required(ErrorMessage = "Поле «Наименование» обязательно")]
+        public string Name { get; set; }
+
+        public long? EquipmentMarkGroup_Id { get; set; }
+
+        /// <summary>
+        /// Группа марок
+        /// </summary>
+        [ForeignKey("EquipmentMarkGroup_Id")]
+        public virtual EquipmentMarkGroup EquipmentMarkGroup { get; set; }
+
+        /// <summary>
+        /// Действующая запись
+        /// </summary>
+        public bool IsActive { get; set; }
+
+        public long? Inspectorate_Id { get; set; }
+
+        /// <summary>
+        /// Инспекция, которая ведёт запись
+        /// </summary>
+        [ForeignKey("Inspectorate_Id")]
+        public virtual Inspectorate Inspectorate { get; set; }
+    }
+}

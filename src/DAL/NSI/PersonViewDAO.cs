@@ -1,0 +1,16 @@
+using IS.DaldeNia.Core.Data;
+using IS.DaldeNia.DAL.Common;
+using IS.DaldeNia.Platform.DAL;
+
+namespace IS.DaldeNia.DAL.NSI
+{
+    /// <summary>
+    /// Доступ к поднадзорным лицам
+    /// </summary>
+    public class PersonViewDAO : AbstractDAO<PersonView>
+    {
+        public PersonViewDAO(UnitOfWork unitOfWork) : base(unitOfWork)
+        {
+        }
+    }
+}
