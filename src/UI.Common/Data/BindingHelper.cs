@@ -1,24 +1,39 @@
+using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace IS.DaldeNia.UI.Common.Data
 {
     /// <summary>
-    /// Привязка элементов форм к свойствам моделей представления
+    /// Привязка элементов форм к свойствам моделей представления без TypeDescriptor
+    /// (модели представления - DependencyObject, а его GetHashCode в Mono не реализован)
     /// </summary>
     public static class BindingHelper
     {
         /// <summary>
-        /// Привязывает свойство элемента к свойству источника (в обе стороны, при каждом изменении),
-        /// если у источника такое свойство есть
+        /// Связывает свойство элемента со свойством источника в обе стороны: элемент обновляется по PropertyChanged
+        /// источника, источник - по событию «свойство + Changed» элемента. Ничего не делает, если у источника нет свойства
         /// </summary>
         /// <returns>true, если привязка создана</returns>
-        public static bool Bind(Control control, string controlProperty, BindingSource source, string dataMember)
+        public static bool Bind(Control control, string controlProperty, INotifyPropertyChanged source, string sourceProperty)
         {
-            if (source.DataSource == null || GetProperty(source.DataSource, dataMember) == null)
+            PropertyInfo property = source.GetType().GetProperty(sourceProperty);
+            if (property == null)
                 return false;
-            control.DataBindings.Add(new Binding(controlProperty, source, dataMember, true,
-                                                 DataSourceUpdateMode.OnPropertyChanged));
+            PropertyInfo target = control.GetType().GetProperty(controlProperty);
+            target.SetValue(control, property.GetValue(source));
+            source.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName == sourceProperty)
+                        target.SetValue(control, property.GetValue(source));
+                };
+            control.GetType().GetEvent(controlProperty + "Changed").AddEventHandler(control, new EventHandler((sender, e) =>
+                {
+                    object value = target.GetValue(control);
+                    if (!Equals(value, property.GetValue(source)))
+                        property.SetValue(source, value);
+                }));
             return true;
         }
 
@@ -27,13 +42,8 @@ namespace IS.DaldeNia.UI.Common.Data
         /// </summary>
         public static object GetValue(object item, string propertyName)
         {
-            PropertyDescriptor property = GetProperty(item, propertyName);
+            PropertyInfo property = item.GetType().GetProperty(propertyName);
             return property == null ? null : property.GetValue(item);
-        }
-
-        private static PropertyDescriptor GetProperty(object item, string propertyName)
-        {
-            return TypeDescriptor.GetProperties(item).Find(propertyName, false);
         }
     }
 }

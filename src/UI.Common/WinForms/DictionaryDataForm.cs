@@ -30,7 +30,6 @@ namespace IS.DaldeNia.UI.Common.WinForms
         protected readonly DataLookUpEdit leInspectorate;
         protected readonly DataGridControl gcData;
         protected readonly DataGridView gvData;
-        protected readonly BindingSource viewModelBindingSource = new BindingSource();
         protected readonly BindingSource inspectorateBindingSource = new BindingSource();
 
         public DictionaryDataForm()
@@ -120,10 +119,9 @@ namespace IS.DaldeNia.UI.Common.WinForms
             if (gvData.Columns.Count == 0)
                 AddColumns(typeof(T));
 
-            viewModelBindingSource.DataSource = viewModel;
-            chkOnlyActive.Visible = BindingHelper.Bind(chkOnlyActive, "Checked", viewModelBindingSource, "OnlyActive");
+            chkOnlyActive.Visible = BindingHelper.Bind(chkOnlyActive, "Checked", viewModel, "OnlyActive");
             inspectorateBindingSource.DataSource = BindingHelper.GetValue(viewModel, "InspectorateList");
-            if (!BindingHelper.Bind(leInspectorate, "EditValue", viewModelBindingSource, "Inspectorate"))
+            if (!BindingHelper.Bind(leInspectorate, "EditValue", viewModel, "Inspectorate"))
                 lblInspectorate.Visible = leInspectorate.Visible = false;
         }
 
