@@ -6,8 +6,7 @@ using System.Windows.Forms;
 namespace IS.DaldeNia.UI.Common.Data
 {
     /// <summary>
-    /// Привязка элементов форм к свойствам моделей представления без TypeDescriptor
-    /// (модели представления - DependencyObject, а его GetHashCode в Mono не реализован)
+    /// Привязка элементов форм к свойствам моделей представления
     /// </summary>
     public static class BindingHelper
     {

@@ -16,7 +16,7 @@ namespace IS.DaldeNia.UI.Common.WinForms
 {
     /// <summary>
     /// Форма списка справочника: панель команд, фильтры «Только активные» и «Инспекция», таблица записей.
-    /// Модель представления и карточка по умолчанию находятся в сборке формы по типу записи
+    /// Модель представления и карточка по умолчанию находятся в сборке представления TView по типу записи
     /// </summary>
     /// <typeparam name="T">Тип записи справочника</typeparam>
     /// <typeparam name="TView">Представление справочника</typeparam>
@@ -82,7 +82,7 @@ namespace IS.DaldeNia.UI.Common.WinForms
         {
             get
             {
-                Type formType = GetType().Assembly.GetTypes().First(x => !x.IsAbstract
+                Type formType = typeof(TView).Assembly.GetTypes().First(x => !x.IsAbstract
                     && typeof(Form).IsAssignableFrom(x)
                     && typeof(IExecutableForm<T>).IsAssignableFrom(x)
                     && x.GetConstructor(Type.EmptyTypes) != null);
@@ -95,7 +95,7 @@ namespace IS.DaldeNia.UI.Common.WinForms
         /// </summary>
         protected override IAbstractDataViewModel<T> CreateDataViewModel(DataFormExecuteType executeType, object[] properties)
         {
-            ConstructorInfo constructor = GetType().Assembly.GetTypes()
+            ConstructorInfo constructor = typeof(TView).Assembly.GetTypes()
                 .Where(x => !x.IsAbstract && typeof(IAbstractDataViewModel<T>).IsAssignableFrom(x))
                 .SelectMany(x => x.GetConstructors())
                 .First(x =>

@@ -20,7 +20,7 @@ namespace IS.DaldeNia.UI.Common.WinForms.Base
         /// <summary>
         /// Показывает сообщение
         /// </summary>
-        public MessageBoxResult ShowMessage(string text, string caption, MessageBoxButton button, MessageBoxImage image)
+        public virtual MessageBoxResult ShowMessage(string text, string caption, MessageBoxButton button, MessageBoxImage image)
         {
             return MessageBox.Show(text, caption, button, image);
         }
