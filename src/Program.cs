@@ -34,6 +34,12 @@ namespace IS.DaldeNia.UI.Equipment
                 case EquipmentWindow.Renters:
                     form = Open(new EquipmentRenterDataWinForm());
                     break;
+                case EquipmentWindow.Factories:
+                    form = Open(new EquipmentOriginFactoryDataWinForm());
+                    break;
+                case EquipmentWindow.Centres:
+                    form = Open(new EquipmentCertificateCenterDataWinForm());
+                    break;
                 default:
                     form = Open(new RegisterEquipmentDataWinForm());
                     break;

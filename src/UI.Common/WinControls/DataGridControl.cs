@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Input;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using IS.DaldeNia.UI.Common.ViewModels;
@@ -16,6 +17,23 @@ namespace IS.DaldeNia.UI.Common.WinControls
     /// </summary>
     public class DataGridView : GridView
     {
+        /// <summary>
+        /// Добавляет видимые колонки: пары «поле, заголовок»
+        /// </summary>
+        public void AddColumns(params string[] fieldsAndCaptions)
+        {
+            for (int i = 0; i < fieldsAndCaptions.Length; i += 2)
+            {
+                Columns.Add(new GridColumn
+                    {
+                        FieldName = fieldsAndCaptions[i],
+                        Caption = fieldsAndCaptions[i + 1],
+                        Visible = true,
+                        VisibleIndex = Columns.Count,
+                        Width = fieldsAndCaptions[i] == "IsActive" ? 80 : 250
+                    });
+            }
+        }
     }
 
     /// <summary>

@@ -134,16 +134,7 @@ namespace IS.DaldeNia.UI.Common.WinForms
             for (int i = 0; i < captions.Length; i += 2)
             {
                 if (rowType.GetProperty(captions[i]) != null)
-                {
-                    gvData.Columns.Add(new GridColumn
-                        {
-                            FieldName = captions[i],
-                            Caption = captions[i + 1],
-                            Visible = true,
-                            VisibleIndex = gvData.Columns.Count,
-                            Width = captions[i] == "IsActive" ? 80 : 250
-                        });
-                }
+                    gvData.AddColumns(captions[i], captions[i + 1]);
             }
         }
     }
