@@ -34,7 +34,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             }
         }
 
-        private static Inspectorate UseNewInspectorate()
+        internal static Inspectorate UseNewInspectorate()
         {
             var uow = new UnitOfWork(false);
             var inspectorate = new Inspectorate { Code = "Ф" + new Random().Next(1000), Name = "Инспекция форм" };

@@ -30,6 +30,17 @@ namespace IS.DaldeNia.DAL.Common
             return Set<T>();
         }
 
+        /// <summary>
+        /// Объекты для списков: запрос перечитывает из базы и объекты, уже загруженные в контекст
+        /// (их могла изменить карточка в своей единице работы)
+        /// </summary>
+        public IQueryable<T> Fresh<T>() where T : class
+        {
+            ObjectSet<T> set = ((IObjectContextAdapter)this).ObjectContext.CreateObjectSet<T>();
+            set.MergeOption = MergeOption.OverwriteChanges;
+            return set;
+        }
+
         public override int SaveChanges()
         {
             AttachReferences(null);

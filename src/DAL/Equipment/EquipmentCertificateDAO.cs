@@ -20,7 +20,7 @@ namespace IS.DaldeNia.DAL.Equipment
         /// </summary>
         public List<EquipmentCertificate> GetActiveCertificate(EquipmentOriginFactory factory)
         {
-            return UnitOfWork.DbSet<EquipmentCertificate>().Where(x => x.EquipmentOriginFactory_Id == factory.Id && x.IsActive).ToList();
+            return UnitOfWork.Fresh<EquipmentCertificate>().Where(x => x.EquipmentOriginFactory_Id == factory.Id && x.IsActive).ToList();
         }
 
         public EquipmentCertificate GetByIdWithoutItems(long id)

@@ -97,7 +97,7 @@ namespace IS.DaldeNia.Platform.DAL
         /// </summary>
         protected IQueryable<T> Query(Inspectorate inspectorate, bool isMain, bool centralised, bool onlyActive)
         {
-            IQueryable<T> query = UnitOfWork.DbSet<T>();
+            IQueryable<T> query = UnitOfWork.Fresh<T>();
             long? inspectorateId = inspectorate == null ? (long?)null : inspectorate.Id;
             if (!isMain)
                 query = query.Where(x => x.Inspectorate_Id == inspectorateId || (centralised && x.Inspectorate.IsMain));
