@@ -1,15 +1,12 @@
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.Platform.Core.Data.Enum;
 using IS.DaldeNia.UI.Common;
-using IS.DaldeNia.UI.Common.Data;
 using IS.DaldeNia.UI.Common.ViewModels;
 using IS.DaldeNia.UI.Common.WinControls;
 using IS.DaldeNia.UI.Common.WinForms;
 using IS.DaldeNia.UI.Equipment.ViewModels;
 using IS.DaldeNia.UI.Equipment.Views;
-using DataGridView = IS.DaldeNia.UI.Common.WinControls.DataGridView;
 
 namespace IS.DaldeNia.UI.Equipment.WinForms
 {
@@ -21,9 +18,9 @@ namespace IS.DaldeNia.UI.Equipment.WinForms
         private readonly Button btnSaveFactory = new Button { Text = "Сохранить завод", Width = 120, Anchor = AnchorStyles.Right };
         private readonly TabControl tcFactory = new TabControl { Dock = DockStyle.Fill };
         private readonly DataBarManager bmCertificate = new DataBarManager();
-        private readonly DataGridControl gcCertificate = new DataGridControl { Dock = DockStyle.Fill };
-        private readonly DataGridControl gcCertificateMark = new DataGridControl { Dock = DockStyle.Bottom, Height = 120 };
-        private readonly DataGridControl gcMark = new DataGridControl { Dock = DockStyle.Fill };
+        private readonly DataGridControl gcCertificate = new DataGridControl();
+        private readonly DataGridControl gcCertificateMark = new DataGridControl();
+        private readonly DataGridControl gcMark = new DataGridControl();
 
         public EquipmentOriginFactoryEditWinForm()
         {
@@ -35,34 +32,19 @@ namespace IS.DaldeNia.UI.Equipment.WinForms
             pnlFields.Controls.Add(new Label());
             pnlFields.Controls.Add(btnSaveFactory);
 
-            var barCertificate = new Bar { BarName = "Tools", DockStyle = BarDockStyle.Top };
-            var barDockControlTop = new BarDockControl { Dock = DockStyle.Top };
-            bmCertificate.Bars.Add(barCertificate);
-            bmCertificate.DockControls.Add(barDockControlTop);
-            bmCertificate.Form = this;
-            bmCertificate.EndInit();
-            AddGrid(gcCertificate, "Name", "Наименование", "Number", "Номер", "IssueDate", "Дата выдачи",
-                    "ExpirationDate", "Действителен до", "IsActive", "Действующий");
-            AddGrid(gcCertificateMark, "Name", "Марки сертификата");
-            AddGrid(gcMark, "Name", "Наименование");
             var tpCertificate = new TabPage("Сертификаты");
-            tpCertificate.Controls.AddRange(new Control[] { gcCertificate, gcCertificateMark, barDockControlTop });
+            tpCertificate.Controls.Add(CreateList(bmCertificate, gcCertificate, "Name", "Наименование", "Number", "Номер",
+                                                  "IssueDate", "Дата выдачи", "ExpirationDate", "Действителен до", "IsActive", "Действующий"));
+            tpCertificate.Controls.Add(CreateList(null, gcCertificateMark, "Name", "Марки сертификата"));
+            tpCertificate.Controls[1].Dock = DockStyle.Bottom;
+            tpCertificate.Controls[1].Height = 120;
             var tpMark = new TabPage("Марки");
-            tpMark.Controls.Add(gcMark);
+            tpMark.Controls.Add(CreateList(null, gcMark, "Name", "Наименование"));
             tcFactory.TabPages.AddRange(new[] { tpCertificate, tpMark });
             Controls.Add(tcFactory);
             tcFactory.BringToFront();
             Width = 700;
             Height = 560;
-        }
-
-        private static void AddGrid(DataGridControl grid, params string[] fieldsAndCaptions)
-        {
-            var view = new DataGridView();
-            grid.MainView = view;
-            grid.ViewCollection.Add(view);
-            view.GridControl = grid;
-            view.AddColumns(fieldsAndCaptions);
         }
 
         /// <summary>
@@ -87,7 +69,8 @@ namespace IS.DaldeNia.UI.Equipment.WinForms
                     Validate();
                     viewModel.SaveFactoryCommand.Execute(null);
                 };
-            BindingHelper.Bind(tcFactory, "Enabled", viewModel, "AddFactory");
+            tcFactory.Enabled = viewModel.AddFactory;
+            viewModel.PropertyChanged += (sender, e) => tcFactory.Enabled = viewModel.AddFactory;
             return viewModel;
         }
     }

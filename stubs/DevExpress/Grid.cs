@@ -185,6 +185,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     if (e.RowIndex >= 0) DoubleClick?.Invoke(this, EventArgs.Empty);
                 };
+            // Поле связанного объекта: FieldName вида «Свойство.Поле»
+            _grid.CellFormatting += (sender, e) =>
+                {
+                    string path = _grid.Columns[e.ColumnIndex].DataPropertyName;
+                    if (e.RowIndex < 0 || path == null || !path.Contains(".")) return;
+                    object value = _grid.Rows[e.RowIndex].DataBoundItem;
+                    foreach (var name in path.Split('.'))
+                        value = value == null ? null : TypeDescriptor.GetProperties(value)[name]?.GetValue(value);
+                    e.Value = value;
+                };
         }
 
         public GridColumnCollection Columns { get { return _columns; } }

@@ -2,10 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using IS.DaldeNia.Platform.Core.Data.Enum;
 using IS.DaldeNia.UI.Common.ViewModels;
 using IS.DaldeNia.UI.Common.WinControls;
+using DataGridView = IS.DaldeNia.UI.Common.WinControls.DataGridView;
 
 namespace IS.DaldeNia.UI.Common.WinForms
 {
@@ -60,6 +62,31 @@ namespace IS.DaldeNia.UI.Common.WinForms
             pnlFields.Controls.Add(control);
             _fields.Add(control);
             return control;
+        }
+
+        /// <summary>
+        /// Список карточки: таблица с колонками (пары «поле, заголовок») и, если задана, панелью команд над ней
+        /// </summary>
+        protected Panel CreateList(DataBarManager barManager, DataGridControl grid, params string[] fieldsAndCaptions)
+        {
+            var view = new DataGridView();
+            grid.MainView = view;
+            grid.ViewCollection.Add(view);
+            view.GridControl = grid;
+            view.AddColumns(fieldsAndCaptions);
+            grid.Dock = DockStyle.Fill;
+            var panel = new Panel { Dock = DockStyle.Fill };
+            panel.Controls.Add(grid);
+            if (barManager != null)
+            {
+                var barDockControlTop = new BarDockControl { Dock = DockStyle.Top };
+                barManager.Bars.Add(new Bar { BarName = "Tools", DockStyle = BarDockStyle.Top });
+                barManager.DockControls.Add(barDockControlTop);
+                barManager.Form = this;
+                barManager.EndInit();
+                panel.Controls.Add(barDockControlTop);
+            }
+            return panel;
         }
 
         /// <summary>
