@@ -1,9 +1,12 @@
 using System;
 using System.Windows.Forms;
+using IS.DaldeNia.DAL.Common;
+using IS.DaldeNia.DAL.NSI;
 using IS.DaldeNia.Platform.Core.Data.Enum;
 using IS.DaldeNia.Platform.DAL.Common;
 using IS.DaldeNia.UI.Common.WinForms;
 using IS.DaldeNia.UI.Equipment.Enums;
+using IS.DaldeNia.UI.Equipment.WinControls;
 using IS.DaldeNia.UI.Equipment.WinForms;
 
 namespace IS.DaldeNia.UI.Equipment
@@ -39,6 +42,18 @@ namespace IS.DaldeNia.UI.Equipment
                     break;
                 case EquipmentWindow.Centres:
                     form = Open(new EquipmentCertificateCenterDataWinForm());
+                    break;
+                case EquipmentWindow.Person:
+                    var person = new PersonViewDAO(new UnitOfWork(true)).GetByNumber(long.Parse(args[1]));
+                    if (person == null)
+                    {
+                        Console.Error.WriteLine("Нет лица с учётным номером " + args[1]);
+                        return 1;
+                    }
+                    var control = new EquipmentDataWinControl { Dock = DockStyle.Fill };
+                    control.Execute(DataFormExecuteType.Get, person);
+                    form = new Form { Text = person.Name, Width = 900, Height = 500 };
+                    form.Controls.Add(control);
                     break;
                 default:
                     form = Open(new RegisterEquipmentDataWinForm());

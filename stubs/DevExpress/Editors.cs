@@ -38,6 +38,21 @@ namespace DevExpress.XtraEditors
                     if (!_showing) SetEditValue(ParseEditorText(InnerEditor.Text), false);
                 };
             InnerEditor.Leave += (sender, e) => ShowValue();
+            InnerEditor.Validating += (sender, e) => OnValidating(e);
+            // пустое поле пишется в источник как null, значение в поле типа Nullable - через его базовый тип
+            // (Binding в Mono пишет DBNull и не приводит decimal к int?, и проверка формы не проходит)
+            DataBindings.CollectionChanged += (sender, e) =>
+                {
+                    var binding = e.Element as Binding;
+                    if (binding == null) return;
+                    binding.DataSourceNullValue = null;
+                    binding.Parse += (o, args) =>
+                        {
+                            var type = args.DesiredType == null ? null : Nullable.GetUnderlyingType(args.DesiredType);
+                            if (type != null && args.Value is IConvertible && !(args.Value is string))
+                                args.Value = Convert.ChangeType(args.Value, type);
+                        };
+                };
             Controls.Add(InnerEditor);
             Controls.Add(_buttonPanel);
             Size = new Size(100, 20);

@@ -1,3 +1,4 @@
+using System.Linq;
 using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.DAL.Common;
 using IS.DaldeNia.Platform.DAL;
@@ -11,6 +12,14 @@ namespace IS.DaldeNia.DAL.NSI
     {
         public PersonViewDAO(UnitOfWork unitOfWork) : base(unitOfWork)
         {
+        }
+
+        /// <summary>
+        /// Лицо по учётному номеру (null, если такого нет)
+        /// </summary>
+        public PersonView GetByNumber(long number)
+        {
+            return UnitOfWork.DbSet<PersonView>().FirstOrDefault(x => x.Number == number);
         }
     }
 }

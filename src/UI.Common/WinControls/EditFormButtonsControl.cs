@@ -81,7 +81,7 @@ namespace IS.DaldeNia.UI.Common.WinControls
         private void Run(Func<ICommand> getCommand)
         {
             var form = FindForm();
-            if (form != null) form.Validate();
+            if (form != null) form.ValidateChildren();
             var command = getCommand == null ? null : getCommand();
             if (command != null && command.CanExecute(null))
                 command.Execute(null);
