@@ -65,6 +65,16 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             Click(card, "Сохранить");
         }
 
+        /// <summary>
+        /// Элемент формы по имени поля дизайнера
+        /// </summary>
+        public static T Field<T>(Form form, string name)
+        {
+            var type = form.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         public static TViewModel ViewModel<T, TViewModel>(AbstractDataWinForm<T> form)
         {
             return (TViewModel)typeof(AbstractDataWinForm<T>).GetProperty("DataViewModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -43,11 +42,6 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             return (EquipmentDataViewModel)FormDriver.Find<DataGridControl>(control).Single().ViewModel;
         }
 
-        private static T Field<T>(EquipmentEditWinForm card, string name)
-        {
-            return (T)typeof(EquipmentEditWinForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(card);
-        }
-
         private static MyGroupCommand Operations(EquipmentDataViewModel viewModel)
         {
             return viewModel.Bars.SelectMany(x => x.Commands).OfType<MyGroupCommand>().Single();
@@ -65,13 +59,12 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var viewModel = Open(control, person);
             FormDriver.WhenOpen<EquipmentEditWinForm>(card =>
                 {
-                    Action<string, object> type = (field, value) => Field<BaseEdit>(card, field).EditValue = value;
-                    Field<EquipmentMarkControl>(card, "equipmentMarkControl").Pick(mark);
+                    Action<string, object> type = (field, value) => FormDriver.Field<BaseEdit>(card, field).EditValue = value;
+                    FormDriver.Field<EquipmentMarkControl>(card, "equipmentMarkControl").Pick(mark);
                     type("teName", "Котёл");
                     type("spinEditIssueYear", 2015m);
                     type("teFactoryNumber", "77");
                     type("teInstallationPosition", "Котельная");
-                    var bs = (BindingSource)typeof(EquipmentEditWinForm).GetField("modelBindingSource", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(card);
                     FormDriver.Click(card, "Сохранить");
                 });
 
