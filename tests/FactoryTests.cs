@@ -30,7 +30,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
                 {
-                    var form = Application.OpenForms.OfType<TForm>().FirstOrDefault(x => x.Visible);
+                    var form = Application.OpenForms.OfType<TForm>().FirstOrDefault(x => x.Visible && x.GetType() == typeof(TForm));
                     if (form == null) return;
                     timer.Dispose();
                     try

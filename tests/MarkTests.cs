@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
+using System.Windows.Forms;
 using IS.DaldeNia.Core.Data;
+using IS.DaldeNia.Core.Data.Domain.Equipment;
+using IS.DaldeNia.Platform.Core.Data;
 using IS.DaldeNia.DAL.Common;
 using IS.DaldeNia.Platform.Core.Data.Enum;
 using IS.DaldeNia.UI.Common.WinControls;
@@ -13,6 +18,133 @@ namespace IS.DaldeNia.UI.Equipment.Tests
     [Collection("Формы")]
     public class MarkTests
     {
+        private class MarkList : EquipmentMarkDataWinForm
+        {
+            public override MessageBoxResult ShowMessage(string text, string caption, MessageBoxButton button, MessageBoxImage image)
+            {
+                return MessageBoxResult.Yes;
+            }
+        }
+
+        private static EquipmentMarkGroup NewGroup(UnitOfWork uow)
+        {
+            var group = uow.DbSet<EquipmentMarkGroup>().Add(new EquipmentMarkGroup { Name = "Группа " + new Random().Next(100000) });
+            uow.SaveChanges();
+            return group;
+        }
+
+        private static EquipmentMark NewMark(UnitOfWork uow, Inspectorate inspectorate, EquipmentMarkGroup group, bool isActive = true)
+        {
+            var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка списка", Inspectorate_Id = inspectorate.Id, EquipmentMarkGroup = group, IsActive = isActive });
+            uow.SaveChanges();
+            return mark;
+        }
+
+        /// <summary>
+        /// Открывает список марок, выбирает группу и выделяет в таблице марки marks
+        /// </summary>
+        private static EquipmentMarkDataViewModel Open(MarkList list, EquipmentMarkGroup group, params EquipmentMark[] marks)
+        {
+            list.Execute(DataFormExecuteType.Get, null);
+            list.Show();
+            var viewModel = FormDriver.ViewModel<EquipmentMark, EquipmentMarkDataViewModel>(list);
+            var groups = FormDriver.Find<ComboBox>(list).Single();
+            groups.SelectedItem = ((IEnumerable<EquipmentMarkGroup>)groups.DataSource).Single(x => x.Id == group.Id);
+            foreach (DataGridViewRow row in FormDriver.Find<System.Windows.Forms.DataGridView>(list).Single().Rows)
+                row.Selected = marks.Any(x => x.Id == ((DomainObject)row.DataBoundItem).Id);
+            return viewModel;
+        }
+
+        private static List<long> Ids(EquipmentMarkDataViewModel viewModel)
+        {
+            return viewModel.DataCollection.Cast<DomainObject>().Select(x => x.Id).OrderBy(x => x).ToList();
+        }
+
+        [Fact]
+        public void MarksList_FiltersByGroupAndOnlyActive()
+        {
+            var inspectorate = FormsTests.UseNewInspectorate();
+            var uow = new UnitOfWork(false);
+            var group = NewGroup(uow);
+            var active = NewMark(uow, inspectorate, group);
+            var inactive = NewMark(uow, inspectorate, group, false);
+            var elsewhere = NewMark(uow, inspectorate, NewGroup(uow));
+            var list = new MarkList();
+            var viewModel = Open(list, group);
+            var ofGroup = Ids(viewModel);
+            viewModel.OnlyActive = false;
+            var withInactive = Ids(viewModel);
+            var groups = FormDriver.Find<ComboBox>(list).Single();
+            groups.SelectedItem = ((IEnumerable<EquipmentMarkGroup>)groups.DataSource).Single(x => x.Name == "Все");
+            var all = Ids(viewModel);
+            list.Close();
+
+            Assert.Equal(new[] { active.Id }, ofGroup);
+            Assert.Equal(new[] { active.Id, inactive.Id }, withInactive);
+            Assert.Equal(new[] { active.Id, inactive.Id, elsewhere.Id }, all);
+        }
+
+        [Fact]
+        public void ChangeGroup_MovesSelectedMarksToPickedGroup()
+        {
+            var inspectorate = FormsTests.UseNewInspectorate();
+            var uow = new UnitOfWork(false);
+            var group = NewGroup(uow);
+            var target = NewGroup(uow);
+            var first = NewMark(uow, inspectorate, group);
+            var second = NewMark(uow, inspectorate, group);
+            var staying = NewMark(uow, inspectorate, group);
+            var list = new MarkList();
+            Open(list, group, first, second);
+            FormDriver.WhenOpen<EquipmentMarkGroupChangeWinForm>(dialog =>
+                {
+                    var groups = FormDriver.Find<ListBox>(dialog).Single();
+                    groups.SelectedItem = groups.Items.Cast<EquipmentMarkGroupTreeNode>().Single(x => x.Id == target.Id);
+                    FormDriver.Click(dialog, "ОК");
+                });
+
+            FormDriver.Click(list, "Изменить группу");
+            list.Close();
+
+            var marks = new UnitOfWork(false).DbSet<EquipmentMark>();
+            Assert.Equal(2, marks.Count(x => x.EquipmentMarkGroup.Id == target.Id && (x.Id == first.Id || x.Id == second.Id)));
+            Assert.Equal(group.Id, marks.Single(x => x.Id == staying.Id).EquipmentMarkGroup.Id);
+        }
+
+        [Fact]
+        public void Join_MovesEquipmentOfSelectedMarksToPickedOne()
+        {
+            var inspectorate = FormsTests.UseNewInspectorate();
+            var uow = new UnitOfWork(false);
+            var group = NewGroup(uow);
+            var main = NewMark(uow, inspectorate, group);
+            var joined = NewMark(uow, inspectorate, group);
+            var equipment = uow.DbSet<Core.Data.Equipment>().Add(new Core.Data.Equipment
+                {
+                    Name = "Качели", IssueYear = 2010, FactoryNumber = "К-1", InstallationPosition = "Парк",
+                    Inspectorate_Id = inspectorate.Id, EquipmentMark = joined, UploadDate = DateTime.Now
+                });
+            uow.SaveChanges();
+            var list = new MarkList();
+            var viewModel = Open(list, group, main, joined);
+            List<long> offered = null;
+            FormDriver.WhenOpen<EquipmentMarkDataWinForm>(picking =>
+                {
+                    var marks = FormDriver.ViewModel<EquipmentMark, EquipmentMarkDataViewModel>(picking);
+                    offered = Ids(marks);
+                    marks.DataCollection.MoveCurrentTo(marks.DataCollection.Cast<DomainObject>().Single(x => x.Id == main.Id));
+                    FormDriver.Click(picking, "Выбрать");
+                });
+
+            FormDriver.Click(list, "Объединить");
+            var left = Ids(viewModel);
+            list.Close();
+
+            Assert.Equal(new[] { main.Id, joined.Id }, offered);
+            Assert.Equal(main.Id, new UnitOfWork(false).DbSet<Core.Data.Equipment>().Single(x => x.Id == equipment.Id).EquipmentMark_Id);
+            Assert.Equal(new[] { main.Id }, left);
+        }
+
         [Fact]
         public void MarkCard_SavesMarkAddsFactoryAndSetsItDefault()
         {

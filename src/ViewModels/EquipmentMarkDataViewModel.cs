@@ -53,6 +53,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 				CurrentEquipmentMarkGroup = (EquipmentMarkGroup)EquipmentMarkGroupCollection.CurrentItem;
 				EquipmentMarkGroupCollection.CurrentChanged += EquipmentMarkGroupCollection_CurrentChanged;
 			};
+			EquipmentMarkGroupCollection.CurrentChanged += EquipmentMarkGroupCollection_CurrentChanged;
 
 			EquipmentMarkGroupCollection.MoveCurrentTo(mg.Find(x => x.Name == "Все"));
 
