@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using DevExpress.XtraEditors;
 using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.DAL.Common;
@@ -11,6 +12,7 @@ using IS.DaldeNia.DAL.Equipment;
 using IS.DaldeNia.Platform.Core.Data;
 using IS.DaldeNia.Platform.Core.Data.Enum;
 using IS.DaldeNia.Platform.DAL.Common;
+using IS.DaldeNia.UI.Common;
 using IS.DaldeNia.UI.Common.ViewModels;
 using IS.DaldeNia.UI.Common.WinControls;
 using IS.DaldeNia.UI.Equipment.ViewModels;
@@ -57,12 +59,15 @@ namespace IS.DaldeNia.UI.Equipment.Tests
         /// <summary>
         /// Открывает реестр, ставит период регистрации Day и возвращает модель представления
         /// </summary>
-        private static RegisterEquipmentDataViewModel Open(Register register)
+        private static RegisterEquipmentDataViewModel Open(Register register, Inspectorate inspectorate = null)
         {
             register.Execute(DataFormExecuteType.Get, null);
             register.Show();
             FormDriver.Field<BaseEdit>(register, "dtFrom").EditValue = Day.Date;
             FormDriver.Field<BaseEdit>(register, "dtTo").EditValue = Day.Date;
+            var lookUp = FormDriver.Field<DataLookUpEdit>(register, "dataLookUpEdit1");
+            if (inspectorate != null)
+                lookUp.EditValue = ((IEnumerable)lookUp.Properties.DataSource).Cast<Inspectorate>().Single(x => x.Id == inspectorate.Id);
             return (RegisterEquipmentDataViewModel)FormDriver.Find<DataGridControl>(register).Single().ViewModel;
         }
 
@@ -96,15 +101,13 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var othersRow = NewEquipment(other, mark, Day);
             NewEquipment(own, mark, Day.AddYears(-1));
             var register = new Register();
-            var viewModel = Open(register);
-            var lookUp = FormDriver.Field<DataLookUpEdit>(register, "dataLookUpEdit1");
-            lookUp.EditValue = ((IEnumerable)lookUp.Properties.DataSource).Cast<Inspectorate>().Single(x => x.Id == own.Id);
+            var viewModel = Open(register, own);
 
             Assert.Equal(new[] { registered.Id, archived.Id }, Find(register, viewModel, 0));
             Assert.Equal(new[] { registered.Id }, Find(register, viewModel, 1));
             Assert.Equal(new[] { archived.Id }, Find(register, viewModel, 2));
 
-            FormDriver.Click(lookUp, "Все");
+            FormDriver.Click(FormDriver.Field<DataLookUpEdit>(register, "dataLookUpEdit1"), "Все");
             FormDriver.Field<BaseEdit>(register, "dtFrom").EditValue = Day.Date;
             FormDriver.Field<BaseEdit>(register, "dtTo").EditValue = Day.Date;
             var all = Find(register, viewModel, 1);
@@ -144,6 +147,45 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             Assert.DoesNotContain(ownRow.Id, left);
             Assert.Contains(othersRow.Id, left);
             Assert.False(new UnitOfWork(false).DbSet<EquipmentEntity>().Any(x => x.Id == ownRow.Id));
+        }
+
+        [Fact]
+        public void RegisterPrint_WritesListedRows_NothingWithoutClientTemplate()
+        {
+            var own = FormsTests.UseNewInspectorate();
+            var uow = new UnitOfWork(false);
+            var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка печати", IsActive = true, Inspectorate_Id = own.Id });
+            uow.SaveChanges();
+            NewEquipment(own, mark, Day);
+            NewEquipment(own, mark, Day);
+            var register = new Register();
+            var viewModel = Open(register, own);
+            Find(register, viewModel, 1);
+            Assert.Contains(viewModel.PrintCommand, viewModel.Bars.SelectMany(x => x.Commands));
+
+            var path = PrintTests.PrintAndGetPath(() => viewModel.PrintCommand.Execute(null));
+            ClientOptionManager.TemplatesType = "2";
+            string clientPath;
+            try
+            {
+                clientPath = PrintTests.PrintAndGetPath(() => viewModel.PrintCommand.Execute(null));
+            }
+            finally
+            {
+                ClientOptionManager.TemplatesType = "1";
+            }
+            register.Close();
+
+            Assert.Null(clientPath);
+            using (var workbook = new XLWorkbook(path))
+            {
+                var sheet = workbook.Worksheet(1);
+                Assert.Equal("Реестр оборудования c 15.05.2019 по 15.05.2019", sheet.Cell(1, 1).GetString());
+                Assert.Equal(own.Name, sheet.Cell(2, 1).GetString());
+                Assert.Equal(new[] { "1", own.Code, "Подъёмник", "Марка печати" }, new[] { 1, 2, 3, 5 }.Select(c => sheet.Cell(8, c).GetString()));
+                Assert.Equal("2", sheet.Cell(9, 1).GetString());
+                Assert.Equal("", sheet.Cell(10, 1).GetString());
+            }
         }
 
         [Fact]
