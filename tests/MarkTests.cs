@@ -26,6 +26,17 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             }
         }
 
+        private class MarkCard : EquipmentMarkEditWinForm
+        {
+            public readonly List<string> Messages = new List<string>();
+
+            public override MessageBoxResult ShowMessage(string text, string caption, MessageBoxButton button, MessageBoxImage image)
+            {
+                Messages.Add(text);
+                return MessageBoxResult.OK;
+            }
+        }
+
         private static EquipmentMarkGroup NewGroup(UnitOfWork uow)
         {
             var group = uow.DbSet<EquipmentMarkGroup>().Add(new EquipmentMarkGroup { Name = "Группа " + new Random().Next(100000) });
@@ -177,6 +188,38 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var saved = new UnitOfWork(false).DbSet<EquipmentMarkOriginFactory>().Single(x => x.EquipmentOriginFactory_Id == factory.Id);
             Assert.Equal("Марка «Тест»", saved.EquipmentMark.Name);
             Assert.True(saved.IsDefault);
+        }
+
+        [Fact]
+        public void MarkCard_RemovingCertificateAnotherMarkUses_Refused()
+        {
+            var inspectorate = FormsTests.UseNewInspectorate();
+            var uow = new UnitOfWork(false);
+            var group = NewGroup(uow);
+            var factory = uow.DbSet<EquipmentOriginFactory>().Add(new EquipmentOriginFactory("Завод", "Адрес", true, false, inspectorate.Id, inspectorate));
+            var certificate = uow.DbSet<EquipmentCertificate>().Add(new EquipmentCertificate { Name = "Общий сертификат", EquipmentOriginFactory = factory, IsActive = true });
+            var marks = new[] { NewMark(uow, inspectorate, group), NewMark(uow, inspectorate, group) };
+            foreach (var mark in marks)
+            {
+                var markFactory = uow.DbSet<EquipmentMarkOriginFactory>().Add(new EquipmentMarkOriginFactory(false, mark, factory));
+                uow.DbSet<EquipmentMarkOriginFactoryCertificate>().Add(new EquipmentMarkOriginFactoryCertificate(markFactory, certificate));
+            }
+            uow.SaveChanges();
+            var card = new MarkCard();
+            card.Shown += (sender, e) => card.BeginInvoke((Action)(() =>
+                {
+                    var factories = (EquipmentMarkEditViewModel.EquipmentMarkOriginFactoryDataViewModel)FormDriver.Find<DataGridControl>(card).First(x => x.ViewModel != null).ViewModel;
+                    factories.DataCollection.MoveCurrentToFirst();
+                    factories.EquipmentCertificateCollection.MoveCurrentToFirst();
+                    factories.BarsCertificate[0].Commands[1].Execute(null);
+                    FormDriver.Click(card, "Отмена");
+                }));
+
+            var firstId = marks[0].Id;
+            card.Execute(ExecuteType.Edit, new UnitOfWork(false).DbSet<EquipmentMark>().Single(x => x.Id == firstId), null);
+
+            Assert.Contains("Удаление невозможно", card.Messages.Single());
+            Assert.Equal(2, new UnitOfWork(false).DbSet<EquipmentMarkOriginFactoryCertificate>().Count(x => x.EquipmentCertificate_Id == certificate.Id));
         }
     }
 }
