@@ -53,14 +53,17 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var inspectorate = FormsTests.UseNewInspectorate();
             var uow = new UnitOfWork(false);
             var person = uow.DbSet<PersonView>().Add(new PersonView { Number = new Random().Next(100000, int.MaxValue), Name = "Сидоров" });
-            var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка лица", IsActive = true, Inspectorate_Id = inspectorate.Id });
+            var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка лица", IsActive = true, Inspectorate_Id = inspectorate.Id,
+                EquipmentMarkGroup = uow.DbSet<EquipmentMarkGroup>().First(x => x.Name != "Все") });
             uow.SaveChanges();
             var control = new PersonControl();
             var viewModel = Open(control, person);
+            EquipmentMarkGroup shownGroup = null;
             FormDriver.WhenOpen<EquipmentEditWinForm>(card =>
                 {
                     Action<string, object> type = (field, value) => FormDriver.Field<BaseEdit>(card, field).EditValue = value;
                     FormDriver.Field<EquipmentMarkControl>(card, "equipmentMarkControl").Pick(mark);
+                    shownGroup = FormDriver.Field<BaseEdit>(card, "textEdit2").EditValue as EquipmentMarkGroup;
                     type("teName", "Котёл");
                     type("spinEditIssueYear", 2015m);
                     type("teFactoryNumber", "77");
@@ -72,6 +75,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var current = viewModel.DataCollection.Cast<EquipmentView>().Single();
             Assert.Equal("Котёл", current.Name);
             Assert.Equal("Марка лица", current.MarkName);
+            Assert.Equal(mark.EquipmentMarkGroup.Id, shownGroup.Id);
 
             Operations(viewModel).Commands[1].Execute(null);
             Assert.Empty(viewModel.DataCollection);

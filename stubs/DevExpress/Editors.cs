@@ -52,6 +52,7 @@ namespace DevExpress.XtraEditors
                             if (type != null && args.Value is IConvertible && !(args.Value is string))
                                 args.Value = Convert.ChangeType(args.Value, type);
                         };
+                    FollowSource(binding);
                 };
             Controls.Add(InnerEditor);
             Controls.Add(_buttonPanel);
@@ -180,6 +181,29 @@ namespace DevExpress.XtraEditors
                 default:
                     return button.Caption;
             }
+        }
+
+        /// <summary>
+        /// Привязка к BindingSource над одним объектом перечитывает значение, когда объект сообщает PropertyChanged
+        /// о её свойстве (так делает Windows Forms в .NET; в Mono элемент остаётся со старым значением)
+        /// </summary>
+        internal static void FollowSource(Binding binding)
+        {
+            var source = binding.DataSource as BindingSource;
+            if (source == null) return;
+            INotifyPropertyChanged item = null;
+            PropertyChangedEventHandler changed = (sender, e) =>
+                {
+                    if (e.PropertyName == binding.BindingMemberInfo.BindingField && binding.IsBinding) binding.ReadValue();
+                };
+            EventHandler follow = (sender, e) =>
+                {
+                    if (item != null) item.PropertyChanged -= changed;
+                    item = source.DataSource as INotifyPropertyChanged;
+                    if (item != null) item.PropertyChanged += changed;
+                };
+            source.DataSourceChanged += follow;
+            follow(source, EventArgs.Empty);
         }
 
         /// <summary>Показывает выпадающее меню под редактором</summary>
@@ -391,7 +415,16 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class LabelControl : Label { }
+    public class LabelControl : Label
+    {
+        public LabelControl()
+        {
+            DataBindings.CollectionChanged += (sender, e) =>
+                {
+                    if (e.Element is Binding) BaseEdit.FollowSource((Binding)e.Element);
+                };
+        }
+    }
 
     public class PanelControl : Panel, ISupportInitialize
     {
