@@ -106,6 +106,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             Assert.Equal(new[] { registered.Id, archived.Id }, Find(register, viewModel, 0));
             Assert.Equal(new[] { registered.Id }, Find(register, viewModel, 1));
             Assert.Equal(new[] { archived.Id }, Find(register, viewModel, 2));
+            Assert.True(FormDriver.Field<Control>(register, "dtStartDateDereg").Visible);
 
             FormDriver.Click(FormDriver.Field<DataLookUpEdit>(register, "dataLookUpEdit1"), "Все");
             FormDriver.Field<BaseEdit>(register, "dtFrom").EditValue = Day.Date;

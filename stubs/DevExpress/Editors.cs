@@ -194,7 +194,7 @@ namespace DevExpress.XtraEditors
             INotifyPropertyChanged item = null;
             PropertyChangedEventHandler changed = (sender, e) =>
                 {
-                    if (e.PropertyName == binding.BindingMemberInfo.BindingField && binding.IsBinding) binding.ReadValue();
+                    if (e.PropertyName == binding.BindingMemberInfo.BindingField && binding.BindingManagerBase != null) binding.ReadValue();
                 };
             EventHandler follow = (sender, e) =>
                 {
