@@ -166,6 +166,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             uow.SaveChanges();
             var group = uow.DbSet<EquipmentMarkGroup>().First();
             var card = new EquipmentMarkEditWinForm();
+            var shownDefault = false;
             card.Shown += (sender, e) => card.BeginInvoke((Action)(() =>
                 {
                     FormDriver.Find<DataTextEdit>(card).First().EditValue = "Марка «Тест»";
@@ -180,6 +181,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
                     markFactories.Bars[0].Commands[0].Execute(null);
                     markFactories.DataCollection.MoveCurrentToFirst();
                     FormDriver.Click(card, "По умолчанию");
+                    shownDefault = markFactories.DataCollection.Cast<EquipmentMarkOriginFactory>().Single().IsDefault;
                     FormDriver.Click(card, "Отмена");
                 }));
 
@@ -188,6 +190,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var saved = new UnitOfWork(false).DbSet<EquipmentMarkOriginFactory>().Single(x => x.EquipmentOriginFactory_Id == factory.Id);
             Assert.Equal("Марка «Тест»", saved.EquipmentMark.Name);
             Assert.True(saved.IsDefault);
+            Assert.True(shownDefault);
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace IS.DaldeNia.DAL.Equipment
         {
             if (mark == null)
                 return new List<EquipmentMarkOriginFactory>();
-            return UnitOfWork.DbSet<EquipmentMarkOriginFactory>().Where(x => x.EquipmentMark_Id == mark.Id).ToList();
+            return UnitOfWork.Fresh<EquipmentMarkOriginFactory>().Where(x => x.EquipmentMark_Id == mark.Id).ToList();
         }
 
         public EquipmentMarkOriginFactory GetByIdWithoutItems(long id)
