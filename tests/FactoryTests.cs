@@ -100,7 +100,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             }
         }
 
-        private static T Save<T>(T item) where T : class
+        internal static T Save<T>(T item) where T : class
         {
             var uow = new UnitOfWork(false);
             uow.DbSet<T>().Add(item);

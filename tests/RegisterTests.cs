@@ -43,6 +43,11 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             }
         }
 
+        private static EquipmentMark NewMark(Inspectorate inspectorate, string name)
+        {
+            return FactoryTests.Save(new EquipmentMark { Name = name, IsActive = true, Inspectorate_Id = inspectorate.Id });
+        }
+
         private static EquipmentEntity NewEquipment(Inspectorate inspectorate, EquipmentMark mark, DateTime uploaded, DateTime? archived = null)
         {
             var uow = new UnitOfWork(false);
@@ -90,12 +95,9 @@ namespace IS.DaldeNia.UI.Equipment.Tests
         [Fact]
         public void Register_ListsRowsOfPeriodInspectorateAndEachKind()
         {
-            var uow = new UnitOfWork(false);
-            var other = uow.DbSet<Inspectorate>().Add(new Inspectorate { Code = "Д" + new Random().Next(1000), Name = "Другая инспекция" });
-            uow.SaveChanges();
+            var other = FactoryTests.Save(new Inspectorate { Code = "Д" + new Random().Next(1000), Name = "Другая инспекция" });
             var own = FormsTests.UseNewInspectorate();
-            var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка реестра", IsActive = true, Inspectorate_Id = own.Id });
-            uow.SaveChanges();
+            var mark = NewMark(own, "Марка реестра");
             var registered = NewEquipment(own, mark, Day);
             var archived = NewEquipment(own, mark, Day, Day.AddDays(2));
             var othersRow = NewEquipment(other, mark, Day);
@@ -122,12 +124,9 @@ namespace IS.DaldeNia.UI.Equipment.Tests
         [Fact]
         public void Register_EditOfAnotherInspectoratesRowRefused_DeleteAfterYesRemovesRow()
         {
-            var uow = new UnitOfWork(false);
-            var other = uow.DbSet<Inspectorate>().Add(new Inspectorate { Code = "Д" + new Random().Next(1000), Name = "Другая инспекция" });
-            uow.SaveChanges();
+            var other = FactoryTests.Save(new Inspectorate { Code = "Д" + new Random().Next(1000), Name = "Другая инспекция" });
             var own = FormsTests.UseNewInspectorate();
-            var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка реестра", IsActive = true, Inspectorate_Id = own.Id });
-            uow.SaveChanges();
+            var mark = NewMark(own, "Марка реестра");
             var ownRow = NewEquipment(own, mark, Day);
             var othersRow = NewEquipment(other, mark, Day);
             var register = new Register();
@@ -154,9 +153,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
         public void RegisterPrint_WritesListedRows_NothingWithoutClientTemplate()
         {
             var own = FormsTests.UseNewInspectorate();
-            var uow = new UnitOfWork(false);
-            var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка печати", IsActive = true, Inspectorate_Id = own.Id });
-            uow.SaveChanges();
+            var mark = NewMark(own, "Марка печати");
             NewEquipment(own, mark, Day);
             NewEquipment(own, mark, Day);
             var register = new Register();
@@ -193,9 +190,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
         public void EquipmentCard_View_OpensReadOnly()
         {
             var own = FormsTests.UseNewInspectorate();
-            var uow = new UnitOfWork(false);
-            var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка просмотра", IsActive = true, Inspectorate_Id = own.Id });
-            uow.SaveChanges();
+            var mark = NewMark(own, "Марка просмотра");
             var equipment = new EquipmentDAO(new UnitOfWork(false)).GetById(NewEquipment(own, mark, Day).Id);
             string name = null;
             var readOnly = false;
