@@ -86,7 +86,7 @@ namespace IS.DaldeNia.UI.Equipment.WinForms
             btnSaveMark.Visible = btnSetDefault.Visible = !viewModel.IsReadOnly;
             btnSaveMark.Click += (sender, e) =>
                 {
-                    Validate();
+                    ValidateChildren();
                     viewModel.SaveEquipmentMarkCommand.Execute(null);
                 };
             btnSetDefault.Click += (sender, e) =>

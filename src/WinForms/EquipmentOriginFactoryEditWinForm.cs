@@ -66,7 +66,7 @@ namespace IS.DaldeNia.UI.Equipment.WinForms
             btnSaveFactory.Visible = !viewModel.IsReadOnly;
             btnSaveFactory.Click += (sender, e) =>
                 {
-                    Validate();
+                    ValidateChildren();
                     viewModel.SaveFactoryCommand.Execute(null);
                 };
             tcFactory.Enabled = viewModel.AddFactory;
