@@ -109,6 +109,13 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             Assert.Equal(new[] { registered.Id }, Find(register, viewModel, 1));
             Assert.Equal(new[] { archived.Id }, Find(register, viewModel, 2));
             Assert.True(FormDriver.Field<Control>(register, "dtStartDateDereg").Visible);
+            Assert.Equal(viewModel.StartDate, FormDriver.Field<BaseEdit>(register, "dtFrom").EditValue);
+            Assert.Equal(viewModel.EndDate, FormDriver.Field<BaseEdit>(register, "dtTo").EditValue);
+            foreach (var name in new[] { "dtFrom", "dtStartDateDereg" })
+                FormDriver.Find<TextBox>(FormDriver.Field<BaseEdit>(register, name)).Single().Text = "";
+            register.ValidateChildren();
+            Assert.Equal(viewModel.StartDate.ToString("dd.MM.yyyy"), FormDriver.Find<TextBox>(FormDriver.Field<BaseEdit>(register, "dtFrom")).Single().Text);
+            Assert.Equal(Day.Date, FormDriver.Field<BaseEdit>(register, "dtStartDateDereg").EditValue);
 
             FormDriver.Click(FormDriver.Field<DataLookUpEdit>(register, "dataLookUpEdit1"), "Все");
             FormDriver.Field<BaseEdit>(register, "dtFrom").EditValue = Day.Date;

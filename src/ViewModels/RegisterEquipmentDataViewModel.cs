@@ -40,6 +40,8 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                     EndDate = DateTime.Now;
                     StartDateDereg = DateHelper.TaltatorBeginDate;
                     EndDateDereg = DateTime.Now;
+                    OnPropertyChanged(() => StartDateDereg);
+                    OnPropertyChanged(() => EndDateDereg);
                 }
                 else
                 {

@@ -39,6 +39,7 @@ namespace DevExpress.XtraEditors
                 };
             InnerEditor.Leave += (sender, e) => ShowValue();
             InnerEditor.Validating += (sender, e) => OnValidating(e);
+            InnerEditor.Validated += (sender, e) => ShowValue();
             // пустое поле пишется в источник как null, значение в поле типа Nullable - через его базовый тип
             // (Binding в Mono пишет DBNull и не приводит decimal к int?, и проверка формы не проходит)
             DataBindings.CollectionChanged += (sender, e) =>
@@ -51,6 +52,13 @@ namespace DevExpress.XtraEditors
                             var type = args.DesiredType == null ? null : Nullable.GetUnderlyingType(args.DesiredType);
                             if (type != null && args.Value is IConvertible && !(args.Value is string))
                                 args.Value = Convert.ChangeType(args.Value, type);
+                            // пустое поле у свойства, которое не бывает пустым (DateTime), оставляет значение источника
+                            // и показывает его снова по выходе из поля (Mono падает на записи DBNull)
+                            if (args.Value == null && type == null && args.DesiredType != null && args.DesiredType.IsValueType)
+                            {
+                                var item = binding.BindingManagerBase.Current;
+                                _editValue = args.Value = TypeDescriptor.GetProperties(item).Find(binding.BindingMemberInfo.BindingField, true).GetValue(item);
+                            }
                         };
                     FollowSource(binding);
                 };

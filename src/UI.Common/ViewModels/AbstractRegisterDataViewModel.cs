@@ -20,6 +20,8 @@ namespace IS.DaldeNia.UI.Common.ViewModels
         #region Поля
 
         protected bool _initialized;
+        private DateTime _startDate;
+        private DateTime _endDate;
         private Inspectorate _inspectorate;
         private MyCommand _printCommand;
 
@@ -39,12 +41,28 @@ namespace IS.DaldeNia.UI.Common.ViewModels
         /// <summary>
         /// Начало периода
         /// </summary>
-        public DateTime StartDate { get; set; }
+        public DateTime StartDate
+        {
+            get { return _startDate; }
+            set
+            {
+                _startDate = value;
+                OnPropertyChanged(() => StartDate);
+            }
+        }
 
         /// <summary>
         /// Конец периода
         /// </summary>
-        public DateTime EndDate { get; set; }
+        public DateTime EndDate
+        {
+            get { return _endDate; }
+            set
+            {
+                _endDate = value;
+                OnPropertyChanged(() => EndDate);
+            }
+        }
 
         /// <summary>
         /// Инспекция (null - все)
