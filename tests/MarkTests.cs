@@ -72,7 +72,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
         }
 
         [Fact]
-        public void MarksList_FiltersByGroupAndOnlyActive()
+        public void MarksList_FiltersByGroupAndOnlyActive_AddsMarkToCurrentGroup()
         {
             var inspectorate = FormsTests.UseNewInspectorate();
             var uow = new UnitOfWork(false);
@@ -85,6 +85,10 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var ofGroup = Ids(viewModel);
             viewModel.OnlyActive = false;
             var withInactive = Ids(viewModel);
+            FormDriver.WhenOpen<EquipmentMarkEditWinForm>(card => FormDriver.SaveName(card, "Новая марка группы"));
+            viewModel.AddCommand.Execute(null);
+            var added = new UnitOfWork(false).DbSet<EquipmentMark>().Single(x => x.Inspectorate_Id == inspectorate.Id && x.Name == "Новая марка группы");
+            var withAdded = Ids(viewModel);
             var groups = FormDriver.Find<ComboBox>(list).Single();
             groups.SelectedItem = ((IEnumerable<EquipmentMarkGroup>)groups.DataSource).Single(x => x.Name == "Все");
             var all = Ids(viewModel);
@@ -92,7 +96,9 @@ namespace IS.DaldeNia.UI.Equipment.Tests
 
             Assert.Equal(new[] { active.Id }, ofGroup);
             Assert.Equal(new[] { active.Id, inactive.Id }, withInactive);
-            Assert.Equal(new[] { active.Id, inactive.Id, elsewhere.Id }, all);
+            Assert.Equal(group.Id, added.EquipmentMarkGroup_Id);
+            Assert.Contains(added.Id, withAdded);
+            Assert.Equal(new[] { active.Id, inactive.Id, elsewhere.Id, added.Id }, all);
         }
 
         [Fact]
@@ -163,10 +169,12 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var uow = new UnitOfWork(false);
             var factory = new EquipmentOriginFactory("Завод марки", "Адрес", true, false, inspectorate.Id, inspectorate);
             uow.DbSet<EquipmentOriginFactory>().Add(factory);
+            var certificate = uow.DbSet<EquipmentCertificate>().Add(new EquipmentCertificate { Name = "Сертификат марки", EquipmentOriginFactory = factory, IsActive = true });
             uow.SaveChanges();
             var group = uow.DbSet<EquipmentMarkGroup>().First();
             var card = new EquipmentMarkEditWinForm();
             var shownDefault = false;
+            List<long> shownCertificates = null;
             card.Shown += (sender, e) => card.BeginInvoke((Action)(() =>
                 {
                     FormDriver.Find<DataTextEdit>(card).First().EditValue = "Марка «Тест»";
@@ -182,6 +190,9 @@ namespace IS.DaldeNia.UI.Equipment.Tests
                     markFactories.DataCollection.MoveCurrentToFirst();
                     FormDriver.Click(card, "По умолчанию");
                     shownDefault = markFactories.DataCollection.Cast<EquipmentMarkOriginFactory>().Single().IsDefault;
+                    FormDriver.WhenOpen<EquipmentCertificateDataWinForm>(list => FormDriver.Click(list, "Выбрать"));
+                    markFactories.BarsCertificate[0].Commands[0].Execute(null);
+                    shownCertificates = FormDriver.Field<DataGridControl>(card, "gcCertificate").DataCollection.Cast<EquipmentMarkOriginFactoryCertificate>().Select(x => x.EquipmentCertificate_Id).ToList();
                     FormDriver.Click(card, "Отмена");
                 }));
 
@@ -191,6 +202,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             Assert.Equal("Марка «Тест»", saved.EquipmentMark.Name);
             Assert.True(saved.IsDefault);
             Assert.True(shownDefault);
+            Assert.Equal(new[] { certificate.Id }, shownCertificates);
         }
 
         [Fact]

@@ -154,6 +154,11 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 			}
 		}
 
+		protected override object[] EditFormProperties
+		{
+			get { return new object[] { CurrentEquipmentMarkGroup }; }
+		}
+
 		private void EquipmentMarkGroupCollection_CurrentChanged(object sender, EventArgs e)
 		{
 			RefreshCollection();

@@ -51,7 +51,7 @@ namespace System.Windows.Data
         public IEnumerator GetEnumerator() { return _view.GetEnumerator(); }
 
         /// <summary>
-        /// Перестраивает представление по исходному списку, сохраняя текущий элемент
+        /// Перестраивает представление по исходному списку, сохраняя текущий элемент, и сообщает о текущем элементе заново
         /// </summary>
         public virtual void Refresh()
         {
@@ -70,7 +70,7 @@ namespace System.Windows.Data
             _view = (sorted ?? items).ToList();
             _position = current != null && _view.Contains(current) ? _view.IndexOf(current) : (_view.Count > 0 ? Math.Min(Math.Max(_position, 0), _view.Count - 1) : -1);
             CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-            if (!Equals(current, CurrentItem)) OnCurrentChanged();
+            OnCurrentChanged();
         }
 
         public IDisposable DeferRefresh() { return new Deferred(this); }
