@@ -206,7 +206,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
         }
 
         [Fact]
-        public void MarkCard_RemovingCertificateAnotherMarkUses_Refused()
+        public void MarkCard_RemovingCertificateAnotherMarkUses_Refused_FactoryCardListsItsMarks()
         {
             var inspectorate = FormsTests.UseNewInspectorate();
             var uow = new UnitOfWork(false);
@@ -235,6 +235,16 @@ namespace IS.DaldeNia.UI.Equipment.Tests
 
             Assert.Contains("Удаление невозможно", card.Messages.Single());
             Assert.Equal(2, new UnitOfWork(false).DbSet<EquipmentMarkOriginFactoryCertificate>().Count(x => x.EquipmentCertificate_Id == certificate.Id));
+
+            var factoryCard = new EquipmentOriginFactoryEditWinForm();
+            List<long> shownMarks = null;
+            factoryCard.Shown += (sender, e) => factoryCard.BeginInvoke((Action)(() =>
+                {
+                    shownMarks = FormDriver.Field<DataGridControl>(factoryCard, "gcCertificateMark").DataCollection.Cast<EquipmentMark>().Select(x => x.Id).ToList();
+                    FormDriver.Click(factoryCard, "Отмена");
+                }));
+            factoryCard.Execute(ExecuteType.Edit, new UnitOfWork(false).DbSet<EquipmentOriginFactory>().Single(x => x.Id == factory.Id), null);
+            Assert.Equal(marks.Select(x => x.Id).OrderBy(x => x), shownMarks.OrderBy(x => x));
         }
     }
 }

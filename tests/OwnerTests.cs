@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
@@ -55,15 +56,26 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var person = uow.DbSet<PersonView>().Add(new PersonView { Number = new Random().Next(100000, int.MaxValue), Name = "Сидоров" });
             var mark = uow.DbSet<EquipmentMark>().Add(new EquipmentMark { Name = "Марка лица", IsActive = true, Inspectorate_Id = inspectorate.Id,
                 EquipmentMarkGroup = uow.DbSet<EquipmentMarkGroup>().First(x => x.Name != "Все") });
+            var certificates = new[] { "Завод 1", "Завод 2" }.Select((name, i) =>
+                {
+                    var factory = new EquipmentOriginFactory(name, "Адрес", true, false, inspectorate.Id, inspectorate);
+                    return uow.DbSet<EquipmentMarkOriginFactoryCertificate>().Add(new EquipmentMarkOriginFactoryCertificate(new EquipmentMarkOriginFactory(i == 0, mark, factory),
+                        new EquipmentCertificate { Name = "Сертификат " + name, EquipmentOriginFactory = factory, IsActive = true }));
+                }).ToList();
             uow.SaveChanges();
             var control = new PersonControl();
             var viewModel = Open(control, person);
             EquipmentMarkGroup shownGroup = null;
+            EquipmentMarkOriginFactoryCertificate shownCertificate = null;
             FormDriver.WhenOpen<EquipmentEditWinForm>(card =>
                 {
                     Action<string, object> type = (field, value) => FormDriver.Field<BaseEdit>(card, field).EditValue = value;
                     FormDriver.Field<EquipmentMarkControl>(card, "equipmentMarkControl").Pick(mark);
                     shownGroup = FormDriver.Field<BaseEdit>(card, "textEdit2").EditValue as EquipmentMarkGroup;
+                    var factory = FormDriver.Field<DataLookUpEdit>(card, "dataLookUpEdit1");
+                    factory.EditValue = ((IEnumerable)factory.Properties.DataSource).Cast<EquipmentMarkOriginFactory>().Single(x => x.Id == certificates[1].EquipmentMarkOriginFactory_Id);
+                    card.ValidateChildren();
+                    shownCertificate = (EquipmentMarkOriginFactoryCertificate)FormDriver.Field<BaseEdit>(card, "dataLookUpEdit2").EditValue;
                     type("teName", "Котёл");
                     type("spinEditIssueYear", 2015m);
                     type("teFactoryNumber", "77");
@@ -76,6 +88,9 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             Assert.Equal("Котёл", current.Name);
             Assert.Equal("Марка лица", current.MarkName);
             Assert.Equal(mark.EquipmentMarkGroup.Id, shownGroup.Id);
+            Assert.Equal(certificates[1].Id, shownCertificate.Id);
+            var saved = new UnitOfWork(false).DbSet<EquipmentEntity>().Single(x => x.Id == current.Id);
+            Assert.Equal(new long?[] { certificates[1].EquipmentMarkOriginFactory_Id, certificates[1].Id }, new[] { saved.EquipmentMarkOriginFactory_Id, saved.EquipmentMarkOriginFactoryCertificate_Id });
 
             Operations(viewModel).Commands[1].Execute(null);
             Assert.Empty(viewModel.DataCollection);

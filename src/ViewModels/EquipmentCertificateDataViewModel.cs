@@ -19,9 +19,9 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
             : base(executeType, view)
         {
             CurrentFactory = currentFactory;
-            RefreshCollection();
             EquipmentMarkCollection = new RangeListCollectionView(new List<EquipmentMark>());
             DataCollection.CurrentChanged += SelectEquipmentCertificate;
+            RefreshCollection();
             if (properties != null && properties.Length == 2 && (string)properties[1] == "Active")
             {
                 RefreshCollectionActive(CurrentFactory);

@@ -471,7 +471,7 @@ namespace IS.DaldeNia.UI.Equipment.WinForms
             // 
             // dataLookUpEdit1
             // 
-            this.dataLookUpEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.modelBindingSource, "EquipmentMarkOriginFactory", true));
+            this.dataLookUpEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.viewModelBindingSource, "EquipmentMarkOriginFactory", true));
             this.dataLookUpEdit1.Location = new System.Drawing.Point(161, 60);
             this.dataLookUpEdit1.Name = "dataLookUpEdit1";
             this.dataLookUpEdit1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
