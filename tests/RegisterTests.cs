@@ -106,7 +106,9 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var viewModel = Open(register, own);
 
             Assert.Equal(new[] { registered.Id, archived.Id }, Find(register, viewModel, 0));
+            viewModel.DataCollection.MoveCurrentToLast();
             Assert.Equal(new[] { registered.Id }, Find(register, viewModel, 1));
+            Assert.Equal(registered.Id, ((EquipmentView)viewModel.DataCollection.CurrentItem).Id);
             Assert.Equal(new[] { archived.Id }, Find(register, viewModel, 2));
             Assert.True(FormDriver.Field<Control>(register, "dtStartDateDereg").Visible);
             Assert.Equal(viewModel.StartDate, FormDriver.Field<BaseEdit>(register, "dtFrom").EditValue);

@@ -133,6 +133,7 @@ namespace IS.DaldeNia.UI.Common.WinControls
             _syncing = true;
             try
             {
+                if (_hookedView != null && _hookedView.FocusedRowHandle >= rows.Length) _hookedView.FocusedRowHandle = rows.Length - 1;
                 var bindingSource = DataSource as BindingSource;
                 if (bindingSource != null) bindingSource.DataSource = rows;
                 else DataSource = rows;
