@@ -27,7 +27,7 @@ namespace IS.DaldeNia.UI.Equipment{
                 prevReferenceStyle = ((Microsoft.Office.Interop.Excel.Application)app).ReferenceStyle;
             }
             wb = ExcelHelper.GetXlc(ReportTemplateConsts.RegisterEquipment, ref app, true);
-            if (TemplatesType == "2" && wb == null){
+            if (wb == null){
                 return;
             }
 

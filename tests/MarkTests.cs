@@ -102,7 +102,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
         }
 
         [Fact]
-        public void ChangeGroup_MovesSelectedMarksToPickedGroup()
+        public void ChangeGroup_MovesSelectedMarksToPickedGroup_NotWhenSwitchedBackToAll()
         {
             var inspectorate = FormsTests.UseNewInspectorate();
             var uow = new UnitOfWork(false);
@@ -113,13 +113,24 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             var staying = NewMark(uow, inspectorate, group);
             var list = new MarkList();
             Open(list, group, first, second);
-            FormDriver.WhenOpen<EquipmentMarkGroupChangeWinForm>(dialog =>
+            Action<bool> change = backToAll => FormDriver.WhenOpen<EquipmentMarkGroupChangeWinForm>(dialog =>
                 {
                     var groups = FormDriver.Find<ListBox>(dialog).Single();
                     groups.SelectedItem = groups.Items.Cast<EquipmentMarkGroupTreeNode>().Single(x => x.Id == target.Id);
+                    if (backToAll)
+                    {
+                        var closer = new Timer { Interval = 50 };
+                        closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.GetType().DeclaringType == typeof(System.Windows.Forms.MessageBox)).ToList().ForEach(x => { closer.Dispose(); x.Close(); });
+                        closer.Start();
+                        groups.SelectedItem = groups.Items.Cast<EquipmentMarkGroupTreeNode>().Single(x => x.Name == "Все");
+                    }
                     FormDriver.Click(dialog, "ОК");
                 });
 
+            change(true);
+            FormDriver.Click(list, "Изменить группу");
+            Assert.Equal(0, new UnitOfWork(false).DbSet<EquipmentMark>().Count(x => x.EquipmentMarkGroup.Id == target.Id));
+            change(false);
             FormDriver.Click(list, "Изменить группу");
             list.Close();
 

@@ -62,17 +62,23 @@ namespace IS.DaldeNia.UI.Equipment.Tests
                     return uow.DbSet<EquipmentMarkOriginFactoryCertificate>().Add(new EquipmentMarkOriginFactoryCertificate(new EquipmentMarkOriginFactory(i == 0, mark, factory),
                         new EquipmentCertificate { Name = "Сертификат " + name, EquipmentOriginFactory = factory, IsActive = true }));
                 }).ToList();
+            var withoutCertificates = uow.DbSet<EquipmentMarkOriginFactory>().Add(new EquipmentMarkOriginFactory(false, mark,
+                new EquipmentOriginFactory("Завод 3", "Адрес", true, false, inspectorate.Id, inspectorate)));
             uow.SaveChanges();
             var control = new PersonControl();
             var viewModel = Open(control, person);
             EquipmentMarkGroup shownGroup = null;
             EquipmentMarkOriginFactoryCertificate shownCertificate = null;
+            object certificateOfFactoryWithout = "";
             FormDriver.WhenOpen<EquipmentEditWinForm>(card =>
                 {
                     Action<string, object> type = (field, value) => FormDriver.Field<BaseEdit>(card, field).EditValue = value;
                     FormDriver.Field<EquipmentMarkControl>(card, "equipmentMarkControl").Pick(mark);
                     shownGroup = FormDriver.Field<BaseEdit>(card, "textEdit2").EditValue as EquipmentMarkGroup;
                     var factory = FormDriver.Field<DataLookUpEdit>(card, "dataLookUpEdit1");
+                    factory.EditValue = ((IEnumerable)factory.Properties.DataSource).Cast<EquipmentMarkOriginFactory>().Single(x => x.Id == withoutCertificates.Id);
+                    card.ValidateChildren();
+                    certificateOfFactoryWithout = FormDriver.Field<BaseEdit>(card, "dataLookUpEdit2").EditValue;
                     factory.EditValue = ((IEnumerable)factory.Properties.DataSource).Cast<EquipmentMarkOriginFactory>().Single(x => x.Id == certificates[1].EquipmentMarkOriginFactory_Id);
                     card.ValidateChildren();
                     shownCertificate = (EquipmentMarkOriginFactoryCertificate)FormDriver.Field<BaseEdit>(card, "dataLookUpEdit2").EditValue;
@@ -88,6 +94,7 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             Assert.Equal("Котёл", current.Name);
             Assert.Equal("Марка лица", current.MarkName);
             Assert.Equal(mark.EquipmentMarkGroup.Id, shownGroup.Id);
+            Assert.Null(certificateOfFactoryWithout);
             Assert.Equal(certificates[1].Id, shownCertificate.Id);
             var saved = new UnitOfWork(false).DbSet<EquipmentEntity>().Single(x => x.Id == current.Id);
             Assert.Equal(new long?[] { certificates[1].EquipmentMarkOriginFactory_Id, certificates[1].Id }, new[] { saved.EquipmentMarkOriginFactory_Id, saved.EquipmentMarkOriginFactoryCertificate_Id });

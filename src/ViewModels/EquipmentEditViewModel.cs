@@ -156,6 +156,10 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                     {
                         Model.EquipmentMarkOriginFactoryCertificate = (EquipmentMarkOriginFactoryCertificate)EquipmentMarkOriginFactoryCertificateCollection.GetItemAt(0);
                     }
+                    else
+                    {
+                        Model.EquipmentMarkOriginFactoryCertificate = null;
+                    }
                 }
                 Model.EquipmentMarkOriginFactory = value != null ? GetDAO<EquipmentMarkOriginFactoryDAO>().GetById(value.Id) : value;
                 OnPropertyChanged(() => EquipmentMarkOriginFactory);

@@ -72,7 +72,10 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 			}
 			else
 			{
-				DataCollection = new RangeListCollectionView(new EquipmentMarkDAO(new UnitOfWork(false)).GetByIds(ids));
+				using (var unitOfWork = new UnitOfWork(false))
+				{
+					DataCollection = new RangeListCollectionView(new EquipmentMarkDAO(unitOfWork).GetByIds(ids));
+				}
 			}
 		}
 
@@ -227,7 +230,10 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 
             if (mainMark != null)
             {
-                new EquipmentMarkDAO(new UnitOfWork(false)).ConcatMarks(_view.SelectedIds, mainMark.Id);
+                using (var unitOfWork = new UnitOfWork(false))
+                {
+                    new EquipmentMarkDAO(unitOfWork).ConcatMarks(_view.SelectedIds, mainMark.Id);
+                }
                 RefreshCollection();
             }
 

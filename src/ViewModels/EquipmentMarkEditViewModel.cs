@@ -330,9 +330,9 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                      },
                         "Active");
                 }
-                catch 
+                catch (Exception ex)
                 {
-                    _view.ShowMessage("Сначала сохраните марку",
+                    _view.ShowMessage(ex.Message,
                               MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
 
@@ -500,7 +500,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 
             void ShowEquipmentCertificate()
             {
-                if (SelectedCertificate != null)
+                if ((SelectedItem != null) && (SelectedCertificate != null))
                 {
                     _view.EquipmentCertificateEditWinForm.Execute(ExecuteType.View, SelectedCertificate, null, SelectedItem.EquipmentOriginFactory);
                 }

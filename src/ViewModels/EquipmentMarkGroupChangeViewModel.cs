@@ -37,6 +37,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 			}
 			else
 			{
+				_markGroupId = null;
 				MessageBox.Show("Необходимо выбрать наименование.");
 				return;
 			}			

@@ -116,8 +116,8 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                 ro = ((Microsoft.Office.Interop.Excel.Application)xlApp).ReferenceStyle;
 
             xlc = ExcelHelper.GetXlc(ReportTemplateConsts.RegisterEquipment, ref xlApp);
-            // для клиентских шаблонов - посмотреть, существуют ли такие
-            if (ClientOptionManager.TemplatesType == "2" && xlc == null)
+            // посмотреть, существует ли шаблон (клиентский или программы)
+            if (xlc == null)
                 return;
 
             sheet = ExcelHelper.GetSheet(xlc, 1);
