@@ -93,12 +93,19 @@ namespace IS.DaldeNia.UI.Equipment.Tests
             groups.SelectedItem = ((IEnumerable<EquipmentMarkGroup>)groups.DataSource).Single(x => x.Name == "Все");
             var all = Ids(viewModel);
             list.Close();
+            var opened = new MarkList();
+            opened.Execute(DataFormExecuteType.Get, null);
+            opened.Show();
+            FormDriver.WhenOpen<EquipmentMarkEditWinForm>(card => FormDriver.SaveName(card, "Марка при открытии"));
+            FormDriver.ViewModel<EquipmentMark, EquipmentMarkDataViewModel>(opened).AddCommand.Execute(null);
+            opened.Close();
 
             Assert.Equal(new[] { active.Id }, ofGroup);
             Assert.Equal(new[] { active.Id, inactive.Id }, withInactive);
             Assert.Equal(group.Id, added.EquipmentMarkGroup_Id);
             Assert.Contains(added.Id, withAdded);
             Assert.Equal(new[] { active.Id, inactive.Id, elsewhere.Id, added.Id }, all);
+            Assert.True(new UnitOfWork(false).DbSet<EquipmentMark>().Any(x => x.Inspectorate_Id == inspectorate.Id && x.Name == "Марка при открытии"));
         }
 
         [Fact]

@@ -159,7 +159,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 
 		protected override object[] EditFormProperties
 		{
-			get { return new object[] { CurrentEquipmentMarkGroup }; }
+			get { return new object[] { EquipmentMarkGroupCollection.CurrentItem }; }
 		}
 
 		private void EquipmentMarkGroupCollection_CurrentChanged(object sender, EventArgs e)
