@@ -76,12 +76,14 @@ namespace IS.DaldeNia.UI.Equipment.Tests
                     FormDriver.Field<EquipmentMarkControl>(card, "equipmentMarkControl").Pick(mark);
                     shownGroup = FormDriver.Field<BaseEdit>(card, "textEdit2").EditValue as EquipmentMarkGroup;
                     var factory = FormDriver.Field<DataLookUpEdit>(card, "dataLookUpEdit1");
-                    factory.EditValue = ((IEnumerable)factory.Properties.DataSource).Cast<EquipmentMarkOriginFactory>().Single(x => x.Id == withoutCertificates.Id);
-                    card.ValidateChildren();
-                    certificateOfFactoryWithout = FormDriver.Field<BaseEdit>(card, "dataLookUpEdit2").EditValue;
-                    factory.EditValue = ((IEnumerable)factory.Properties.DataSource).Cast<EquipmentMarkOriginFactory>().Single(x => x.Id == certificates[1].EquipmentMarkOriginFactory_Id);
-                    card.ValidateChildren();
-                    shownCertificate = (EquipmentMarkOriginFactoryCertificate)FormDriver.Field<BaseEdit>(card, "dataLookUpEdit2").EditValue;
+                    Func<long, object> choose = id =>
+                        {
+                            factory.EditValue = ((IEnumerable)factory.Properties.DataSource).Cast<EquipmentMarkOriginFactory>().Single(x => x.Id == id);
+                            card.ValidateChildren();
+                            return FormDriver.Field<BaseEdit>(card, "dataLookUpEdit2").EditValue;
+                        };
+                    certificateOfFactoryWithout = choose(withoutCertificates.Id);
+                    shownCertificate = (EquipmentMarkOriginFactoryCertificate)choose(certificates[1].EquipmentMarkOriginFactory_Id);
                     type("teName", "Котёл");
                     type("spinEditIssueYear", 2015m);
                     type("teFactoryNumber", "77");
