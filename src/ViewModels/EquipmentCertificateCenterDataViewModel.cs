@@ -28,7 +28,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
             Option = GetDAO<RegionOptionDAO>().Get(172);
             InspectorateList = new ListCollectionView(GetDAO<InspectorateDAO>().GetAll());
             Option = GetDAO<RegionOptionDAO>().Get(172);
-            AllowRegionEdit = (Option.ValueData == "0") ? true : false;
+            AllowRegionEdit = Option.ValueData == "0";
             CreateToolBar();
             OnlyActive = true;
             _initialized = true;

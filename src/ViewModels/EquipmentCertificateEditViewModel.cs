@@ -27,7 +27,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                 Model.IsActive = true;
             }
             Option = GetDAO<RegionOptionDAO>().Get(172);
-            AllowRegionEdit = (Option.ValueData == "0") ? true : false;
+            AllowRegionEdit = Option.ValueData == "0";
             _initialized = true;
             LoadData();
         }

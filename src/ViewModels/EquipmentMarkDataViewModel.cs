@@ -180,7 +180,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 				else
                 {
 					EquipmentMarkGroup g = (CurrentEquipmentMarkGroup == null || (CurrentEquipmentMarkGroup != null && CurrentEquipmentMarkGroup.Name == "Все") ) ? null : CurrentEquipmentMarkGroup;
-					CollectionHelper.Refresh(DataCollection, Client.Get(Inspectorate != null ? Inspectorate : null, g, OnlyActive, true, !AllowRegionEquipmentEdit), item);
+					CollectionHelper.Refresh(DataCollection, Client.Get(Inspectorate, g, OnlyActive, true, !AllowRegionEquipmentEdit), item);
                 }    
 		}
 

@@ -22,7 +22,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 
         public EquipmentMarkGroupChangeViewModel()
 		{
-			_markGroupId = (long?)null;
+			_markGroupId = null;
 			EquipmentMarkGroupCollection = new RangeListCollectionView(GetDAO<EquipmentMarkGroupDAO>().GetEquipmentMarkGroupTree());
 			EquipmentMarkGroupCollection.CurrentChanged += EquipmentMarkGroupCollection_CurrentChanged;
             EquipmentMarkGroupCollection.MoveCurrentTo((EquipmentMarkGroupCollection.SourceCollection as System.Collections.Generic.List<EquipmentMarkGroupTreeNode>).Where(x => x.Name == "Все").First());
@@ -31,9 +31,9 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 		private void EquipmentMarkGroupCollection_CurrentChanged(object sender, EventArgs e)
 		{
 			var item = (EquipmentMarkGroupTreeNode)EquipmentMarkGroupCollection.CurrentItem;
-			if (((EquipmentMarkGroupTreeNode)EquipmentMarkGroupCollection.CurrentItem).Name != "Все")
+			if (item.Name != "Все")
 			{
-				_markGroupId = ((EquipmentMarkGroupTreeNode)EquipmentMarkGroupCollection.CurrentItem).Id;
+				_markGroupId = item.Id;
 			}
 			else
 			{

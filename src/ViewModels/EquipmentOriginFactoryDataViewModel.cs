@@ -120,7 +120,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                     if(!Current.IsMain)
                         CollectionHelper.Refresh(DataCollection, Client.Get(Current.Inspectorate, false, !AllowRegionEdit, OnlyActive), item);
                     else
-                        CollectionHelper.Refresh(DataCollection, Client.Get(Inspectorate == null ? null : Inspectorate, true, !AllowRegionEdit, OnlyActive), item);
+                        CollectionHelper.Refresh(DataCollection, Client.Get(Inspectorate, true, !AllowRegionEdit, OnlyActive), item);
                     DataCollection.Refresh();
                 }
                 if (_executeType == DataFormExecuteType.Choose)
@@ -128,7 +128,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                     if(!Current.IsMain)
                         CollectionHelper.Refresh(DataCollection, Client.GetActiveOriginFactory(Current.Inspectorate, false, !AllowRegionEdit), item);
                     else
-                        CollectionHelper.Refresh(DataCollection, Client.GetActiveOriginFactory(Inspectorate == null ? null : Inspectorate, true, !AllowRegionEdit), item);
+                        CollectionHelper.Refresh(DataCollection, Client.GetActiveOriginFactory(Inspectorate, true, !AllowRegionEdit), item);
                 }
             }
         }

@@ -93,7 +93,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                     if (!Current.IsMain)
                         CollectionHelper.Refresh(DataCollection, Client.Get(Current.Inspectorate, false, OnlyActive), item);
                     else
-                        CollectionHelper.Refresh(DataCollection, Client.Get(Inspectorate == null ? (Inspectorate)null : Inspectorate, true, OnlyActive), item);
+                        CollectionHelper.Refresh(DataCollection, Client.Get(Inspectorate, true, OnlyActive), item);
                     DataCollection.Refresh();
                 }
                 if (_dataFormExecuteType == DataFormExecuteType.Choose)
@@ -101,7 +101,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                     if (!Current.IsMain)
                         CollectionHelper.Refresh(DataCollection, Client.GetActive(Current.Inspectorate, false), item);
                     else
-                        CollectionHelper.Refresh(DataCollection, Client.GetActive(Inspectorate == null ? (Inspectorate)null : Inspectorate, true), item);
+                        CollectionHelper.Refresh(DataCollection, Client.GetActive(Inspectorate, true), item);
                     DataCollection.Refresh();
                 }
                 OnCollectionRefreshed();
