@@ -37,11 +37,10 @@ namespace IS.DaldeNia.UI.Equipment{
             ExcelHelper.SetCell(wsh, 2, 1, String.Format("{0}",
                 Inspectoratename));
 
-            var dc = dataCollection;
-            var range = new object[dc.Count, columnsCount];
-            for (var i = 0; i < dc.Count; i++){
+            var range = new object[dataCollection.Count, columnsCount];
+            for (var i = 0; i < dataCollection.Count; i++){
 
-                var row = dc.GetItemAt(i) as EquipmentView;
+                var row = dataCollection.GetItemAt(i) as EquipmentView;
                 range[i, 0] = (i + 1);
                 range[i, 1] = row.InspectorateCode;
                 range[i, 2] = row.Name;
@@ -75,9 +74,9 @@ namespace IS.DaldeNia.UI.Equipment{
 
             if (range.Length > 0){
                 ExcelHelper.SetCellValues(wsh, 8, 1, 
-                    dc.Count + 7, columnsCount, range);
+                    dataCollection.Count + 7, columnsCount, range);
             }
-            ExcelHelper.MakeTableAtRange(wsh, 8, 1, dc.Count + 7, columnsCount, false, true);
+            ExcelHelper.MakeTableAtRange(wsh, 8, 1, dataCollection.Count + 7, columnsCount, false, true);
 
             if (prevReferenceStyle != null){
                 ((Microsoft.Office.Interop.Excel.Application)app).ReferenceStyle = (XlReferenceStyle)prevReferenceStyle;

@@ -300,8 +300,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                 using (UnitOfWork unitOfWork = new UnitOfWork(false))
                 {
                     // Установка значения свойства IsDefault.
-                    var SetDefaultEquipmentMarkOriginFactory = new EquipmentMarkOriginFactoryDAO(unitOfWork);
-                    SetDefaultEquipmentMarkOriginFactory.SetDefault(SelectedItem, _currentEquipmentMark);
+                    new EquipmentMarkOriginFactoryDAO(unitOfWork).SetDefault(SelectedItem, _currentEquipmentMark);
                    
                     unitOfWork.SaveChanges();
                 }

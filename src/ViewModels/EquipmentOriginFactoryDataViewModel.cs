@@ -51,7 +51,6 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 
             Option = GetDAO<RegionOptionDAO>().Get(172);
             InspectorateList = new ListCollectionView(GetDAO<InspectorateDAO>().GetAll());
-            Option = GetDAO<RegionOptionDAO>().Get(172);
             AllowRegionEdit = Option.ValueData == "0";
             CreateToolBar();
             OnlyActive = true;

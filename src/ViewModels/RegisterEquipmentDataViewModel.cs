@@ -182,11 +182,9 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                 {
                     if (SelectedItem.Person_Id != null)
                     {
-                        var personDao = GetDAO<PersonViewDAO>();
-                        long? p = SelectedItem.Person_Id;
-                        var operationDV = personDao.GetById(p.Value);
+                        var person = GetDAO<PersonViewDAO>().GetById(SelectedItem.Person_Id.Value);
 
-                        if (CheckGuardControlByPerson(operationDV.Id))
+                        if (CheckGuardControlByPerson(person.Id))
                         {
                             return;
                         }
@@ -227,13 +225,11 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
                 long inspector = Platform.DAL.Common.Current.Inspectorate_Id;
                 if (insp == inspector)
                 {
-                    PersonView operationDV = null;
+                    PersonView person = null;
                     if (SelectedItem.Person_Id != null)
                     {
-                        var personDao = GetDAO<PersonViewDAO>();
-                        long? p = SelectedItem.Person_Id;
-                        operationDV = personDao.GetById(p.Value);
-                        if (CheckGuardControlByPerson(operationDV.Id))
+                        person = GetDAO<PersonViewDAO>().GetById(SelectedItem.Person_Id.Value);
+                        if (CheckGuardControlByPerson(person.Id))
                         {
                             return;
                         }
@@ -241,7 +237,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
 
                     _view.EditForm.Execute(ExecuteType.Update, 
                         GetDAO<EquipmentDAO>().GetById(SelectedItem.Id), RefreshAfterEdit,
-                        operationDV, GetDAO<EquipmentDAO>().GetById(SelectedItem.Id));
+                        person, GetDAO<EquipmentDAO>().GetById(SelectedItem.Id));
                 }
                 else
                 {
