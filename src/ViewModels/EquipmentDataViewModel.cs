@@ -87,9 +87,9 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels {
         /// <summary>
         /// Добавление регистрации обнаруженного оборудования
         /// </summary>
-        private MyParentCommand EquipmentCommand {
+        private MyParentCommand EquipmentRegistrationOperationCommand {
             get {
-                return _equipmentRegistrationOperationCommand ?? (_equipmentRegistrationOperationCommand = new MyParentCommand(MyParentCommandType.Create, Equipment, UserHasRights("IN")) { Caption = "Регистрация оборудования" });
+                return _equipmentRegistrationOperationCommand ?? (_equipmentRegistrationOperationCommand = new MyParentCommand(MyParentCommandType.Create, EquipmentRegistrationOperation, UserHasRights("IN")) { Caption = "Регистрация оборудования" });
             }
         }
 
@@ -125,7 +125,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels {
         /// <summary>
         /// Регистрация обнаруженного оборудования
         /// </summary>
-        private void Equipment() {
+        private void EquipmentRegistrationOperation() {
             if (CheckGuardControlByPerson(_currentPerson.Id))
                 return;
             _view.EquipmentEditForm.Execute(ExecuteType.Add, null, item => RefreshCollection(), _currentPerson);
@@ -266,7 +266,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels {
         #region Toolbar & Menu
 
         protected override void ChangeToolbarVisibility() {
-            EquipmentCommand.IsVisible = !_isArchive;
+            EquipmentRegistrationOperationCommand.IsVisible = !_isArchive;
             EquipmentDeregistrationOperationCommand.IsVisible = !_isArchive;
             EquipmentRestoringOperationCommand.IsVisible = _isArchive;
             OnToolbarCreated();
@@ -286,7 +286,7 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels {
             //Рабочий стол
             OperationGroupCommand.Commands.Clear();
             desktopBarModel.Commands.Add(OperationGroupCommand);
-            OperationGroupCommand.Commands.Add(EquipmentCommand);
+            OperationGroupCommand.Commands.Add(EquipmentRegistrationOperationCommand);
             OperationGroupCommand.Commands.Add(EquipmentDeregistrationOperationCommand);
             OperationGroupCommand.Commands.Add(EquipmentRestoringOperationCommand);
 

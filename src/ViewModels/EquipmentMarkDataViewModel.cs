@@ -225,8 +225,8 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
             }
 
             EquipmentMark mainMark = null;
-            var _form = new EquipmentMarkDataWinForm();
-            _form.ExecuteForConcat(DataFormExecuteType.Add, item => mainMark = item, () => _form = null, new object[] { false, null, _view.SelectedIds });
+            var form = new EquipmentMarkDataWinForm();
+            form.ExecuteForConcat(DataFormExecuteType.Add, item => mainMark = item, () => form = null, new object[] { false, null, _view.SelectedIds });
 
             if (mainMark != null)
             {

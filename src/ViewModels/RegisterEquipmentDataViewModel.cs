@@ -222,8 +222,8 @@ namespace IS.DaldeNia.UI.Equipment.ViewModels
             if (SelectedItem != null)
             {
                 long? insp = SelectedItem.Inspectorate_Id;
-                long inspector = Platform.DAL.Common.Current.Inspectorate_Id;
-                if (insp == inspector)
+                long inspec = Platform.DAL.Common.Current.Inspectorate_Id;
+                if (insp == inspec)
                 {
                     PersonView person = null;
                     if (SelectedItem.Person_Id != null)
